@@ -5,7 +5,14 @@ public class ApplySettings : MonoBehaviour
 {
     private void Start()
     {
-        
+        if (PlayerPrefs.GetInt(ConstantIdentifiers.Auto_Graphics_Quality_Pref) == 1)
+        {
+            UseAutoQualitySettings();
+        }
+        else
+        {
+            QualitySettings.SetQualityLevel((int)GetQualityLevel(PlayerPrefs.GetInt(ConstantIdentifiers.Graphics_Quality_Pref)), false);
+        }
     }
     /// <summary>
     /// Maps a saved index 0 to 5 onto Unity's legacy QualityLevel values in ascending order; any
@@ -39,7 +46,12 @@ public class ApplySettings : MonoBehaviour
         }
         return QualityLevel.Good;
     }
+    /// <summary>
+    /// Saves the auto flag and applies the level that GetQualityLevel falls back to.
+    /// </summary>
     public void UseAutoQualitySettings()
     {
+        PlayerPrefs.SetInt(ConstantIdentifiers.Auto_Graphics_Quality_Pref, 1);
+        QualitySettings.SetQualityLevel((int)QualityLevel.Good, false);
     }
 }

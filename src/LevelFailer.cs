@@ -9,7 +9,7 @@ using UnityEngine;
 public class LevelFailer : MonoBehaviour {
 
 	public GameObject gameManager;
-	public string tagToCompare = "PlayerColider";
+	public string tagToCompare = "PlayerCollider";
 	
 	/// <summary>
 	/// An assigned gameManager wins; the search runs only when the field is empty.

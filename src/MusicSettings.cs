@@ -3,7 +3,7 @@ using UnityEngine.UI;
 public class MusicSettings : MonoBehaviour {
 
 	public Toggle Carsound;
-	Toggle FXmusic;
+	public Toggle FXmusic;
 
 	public MusicSettings()
 	{
@@ -33,7 +33,7 @@ public class MusicSettings : MonoBehaviour {
     }
 
     /// <summary>
-    /// FXmusic is private and never assigned here, so it must be set elsewhere before this runs.
+    /// Stores 1 for on and 0 for off under "fxmusic".
     /// </summary>
     public void FXMusicChanged()
     {

@@ -18,7 +18,7 @@ public class Settings : MonoBehaviour {
 	#region Graphics Settings
 	void RememberLastSettings(){
 		// With no saved value GetInt returns 0, so a first run starts at the lowest quality level.
-		SetQualitySettings (PlayerPrefs.GetInt ("QualitySettings"));
+		SetQualitySettings (PlayerPrefs.GetInt (ConstantIdentifiers.Graphics_Quality_Pref));
 	}
 
 	public void GQDropdown_OnValueChange()
@@ -32,7 +32,7 @@ public class Settings : MonoBehaviour {
 	/// its change handler again with the same value.
 	/// </summary>
 	public void SetQualitySettings(int gqValue){
-		PlayerPrefs.SetInt ("QualitySettings", gqValue);
+		PlayerPrefs.SetInt (ConstantIdentifiers.Graphics_Quality_Pref, gqValue);
 		// false skips expensive changes such as anti-aliasing, which can need a device reset.
 		QualitySettings.SetQualityLevel (gqValue, false);
 
