@@ -21,7 +21,7 @@ namespace UnityEngine
     /// <summary>Euler angles in degrees, turned in Unity's order: z, then x, then y.</summary>
     public struct Quaternion(float x, float y, float z, float w)
     {
-        const float Degree = MathF.PI / 180;
+        internal const float Degree = MathF.PI / 180;
         public float x = x, y = y, z = z, w = w;
         public static Quaternion identity => new(0, 0, 0, 1);
         NQuaternion N => new(x, y, z, w);
@@ -84,8 +84,7 @@ namespace UnityEngine
         public void LookAt(Vector3 worldPosition)
         {
             Vector3 f = worldPosition - position;
-            float degrees = 180 / MathF.PI;
-            rotation = Quaternion.Euler(-MathF.Atan2(f.y, MathF.Sqrt(f.x * f.x + f.z * f.z)) * degrees, MathF.Atan2(f.x, f.z) * degrees, 0);
+            rotation = Quaternion.Euler(-MathF.Atan2(f.y, MathF.Sqrt(f.x * f.x + f.z * f.z)) / Quaternion.Degree, MathF.Atan2(f.x, f.z) / Quaternion.Degree, 0);
         }
     }
 
