@@ -39,7 +39,7 @@ public class OrbitCameraScript : MonoBehaviour
 		transform.eulerAngles = vTemp;
 
 		transform.RotateAround (target, Vector3.up, y_rotate);
-		transform.RotateAround (target, Vector3.left, x_rotate);
+		transform.RotateAround (target, transform.rotation * Vector3.left, x_rotate);
 		// LookAt after both rotations keeps the target centred whatever the orbit did.
 		transform.LookAt (target);
 	}
