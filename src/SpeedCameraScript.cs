@@ -31,7 +31,7 @@ using UnityEngine;
 			// Speed is compared with 140; the messages call this km/h.
 			if (RccCarcontroller.speed >= 140)
 			{
-				FindObjectOfType<GameplayManager>().GetComponent<GameplayManager>().CoinCollected(20000);
+				FindObjectOfType<GameplayManager>().CoinCollected(20000);
 				MessageScreen.GetComponent<CoinsEarnedScreen>().SetMessage("Congratulations You Earned 20000 Coins For Getting Speed More Than 140");
 				MessageScreen.SetActive(true);
 				
