@@ -7,7 +7,7 @@ public class GameFailTrigger : MonoBehaviour {
     }
 
     private void OnTriggerEnter(Collider col) {
-        Debug.Log("Vehicle Body Under Water 1" + col.gameObject.tag.ToString());
+        Debug.Log("Vehicle Body Under Water 1" + col.gameObject.tag);
 
         // Only colliders tagged PlayerCollider end the level in failure; every other entry is only
         // logged.
