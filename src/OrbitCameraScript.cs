@@ -16,7 +16,7 @@ public class OrbitCameraScript : MonoBehaviour
 		bool shiftHeld = Input.GetKey (KeyCode.LeftShift) || Input.GetKey (KeyCode.RightShift);
 		if (Input.GetMouseButton(0))
 		{
-			Vector3 target = new Vector3 (Target.transform.position.x, Target.transform.position.y, Target.transform.position.z);
+			Vector3 target = Target.transform.position;
 			Debug.Log ("target" + target);
 			// Mouse X drives the y_rotate argument and Mouse Y the x_rotate one, so horizontal
 			// drag turns about the vertical axis.
